@@ -1,6 +1,6 @@
 #:project ../src/SignIn.Remote.Interface.csproj
 #:property PublishAot=false
-// Prints the user: dotnet run example/Example.cs <server> <login name> <password>
+// Prints the user: <server> <login name> <password>
 using SignIn.Remote.Interface.WebApiClient;
 using WebApiClient;
 

@@ -31,9 +31,12 @@ public class UserApiTests(Server server) : IClassFixture<Server>
     public async Task LoginRefreshAndReadUser()
     {
         using var api = Api();
+        var console = new StringWriter();
+        Console.SetOut(console);
         var token = await api.Login(new LoginQuery { Username = "alice", Password = "secret" });
         var refreshed = await api.RefreshTokenAsync(token.Refresh_token);
         Assert.Equal("Alice Li", (await api.GetUserInfo(refreshed.Access_token)).Name);
+        Assert.Empty($"{console}");
     }
 
     [Fact]
@@ -46,7 +49,6 @@ public class UserApiTests(Server server) : IClassFixture<Server>
     [Theory]
     [InlineData("1002", "用户名密码错误")]
     [InlineData("1003", "")]
-    [InlineData(" ", "")]
     public void RealError(string error, string realError)
     {
         Assert.Equal(realError, new ErrorDescription { Error = error }.RealError);

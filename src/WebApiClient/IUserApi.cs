@@ -7,12 +7,12 @@ using WebApiClient.Attributes;
 namespace SignIn.Remote.Interface.WebApiClient
 {
     /// <summary>
-    /// Every call is traced to the console and passes through ApiFilter. Login posts form content
+    /// Every call passes through ApiFilter; SendVerificationCode alone is traced to the console,
+    /// as the others carry a password or token. Login posts form content
     /// to /connect/token. GetUserInfo sends its token as a query parameter, which GetUserInfoFilter
     /// copies into a Bearer header. SendVerificationCode posts JSON. RefreshTokenAsync sends
     /// refreshToken as a GET query parameter.
     /// </summary>
-    [TraceFilter(OutputTarget = OutputTarget.Console)]
     [ApiFilter]
     public interface IUserApi :IHttpApi, IDisposable
     {
@@ -38,6 +38,7 @@ namespace SignIn.Remote.Interface.WebApiClient
         /// </summary>
         /// <param name="query">参数</param>
         /// <returns></returns>
+        [TraceFilter(OutputTarget = OutputTarget.Console)]
         [HttpPost("/User/SendVerificationCode")]
         ITask<string> SendVerificationCode([JsonContent]SendVerificationCodeQuery query);
 

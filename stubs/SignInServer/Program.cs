@@ -1,7 +1,7 @@
-// Stand-in for the sign-in server: a few users, tokens in memory. Listens where --urls says.
+// Stand-in for the sign-in server: one user, tokens in memory. Listens where --urls says.
 using System.Collections.Concurrent;
 
-var users = new Dictionary<string, string[]> { ["alice"] = ["secret", "Alice Li"], ["bob"] = ["hunter2", "Bob Wang"] };
+var users = new Dictionary<string, string[]> { ["alice"] = ["secret", "Alice Li"] };
 var accessTokens = new ConcurrentDictionary<string, string>();
 var refreshTokens = new ConcurrentDictionary<string, string>();
 object Issue(string user)

@@ -71,7 +71,7 @@ namespace WebApiClient
 
             using var response = await client.SendAsync(request);
             var body = await response.Content.ReadAsStringAsync();
-            if (method.DeclaringType.IsDefined(typeof(TraceFilterAttribute)))
+            if (method.IsDefined(typeof(TraceFilterAttribute)))
                 Console.WriteLine($"{request}\n{(int)response.StatusCode} {body}");
             if (!response.IsSuccessStatusCode)
                 throw new HttpRequestException(body, null, response.StatusCode);
